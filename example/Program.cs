@@ -1,7 +1,5 @@
-// An example host in Unity's place: it builds the scene, runs frames, and passes input, button
-// presses and contacts, one command a line.
+// An example host in Unity's place: it builds the scene, runs frames and passes on commands.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -70,7 +68,7 @@ public static class Program
         return Screen();
     }
 
-    public static IEnumerable<GameObject> Falling() => GameObject.scene.Where(g => g.activeSelf && g.CompareTag("Collectible"));
+    public static GameObject[] Falling() => GameObject.scene.Where(g => g.activeSelf && g.CompareTag("Collectible")).ToArray();
 
     public static string Screen() =>
         string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name + string.Concat(p.components.OfType<TextMeshProUGUI>().Select(t => " " + t.text))))

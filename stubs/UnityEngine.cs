@@ -46,7 +46,7 @@ namespace UnityEngine
         public string name;
         private bool destroyed;
 
-        public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+        public static implicit operator bool(Object o) => o is { destroyed: false };
         public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
 
@@ -111,7 +111,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
+        public GameObject gameObject;
         internal bool started;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
