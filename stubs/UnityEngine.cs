@@ -91,7 +91,6 @@ namespace UnityEngine
             return component;
         }
 
-        // Unity pauses physics at time scale zero.
         public static void RunFrame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
@@ -103,6 +102,7 @@ namespace UnityEngine
                     c.Send("Start");
                 }
                 c.Send("Update");
+                // Unity pauses physics at time scale zero.
                 if (Time.timeScale > 0) c.Send("FixedUpdate");
             }
             scene.RemoveAll(g => !g);
