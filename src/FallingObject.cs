@@ -8,7 +8,7 @@ public class FallingObject : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.CompareTag("Ground"))
+        if (collision.gameObject.CompareTag(Variables.TAG_GROUND))
         {
             GameManager.Instance.TakeDamage();
             Destroy(gameObject);

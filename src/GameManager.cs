@@ -49,7 +49,7 @@ public class GameManager : MonoBehaviour
     public void StartGame()
     {
         score = 0;
-        lives = 3;
+        lives = Variables.MAX_LIVES;
         UpdateUI();
 
         CurrentState = GameState.Playing;
@@ -61,7 +61,7 @@ public class GameManager : MonoBehaviour
     }
     public void AddScore()
     {
-        score += 10;
+        score += Variables.SCORE_PER_ITEM;
         UpdateUI();
     }
     /// <summary>

@@ -25,7 +25,7 @@ public class PlayerController : MonoBehaviour
         {
             // Vertical velocity is forced to zero, keeping the player on one horizontal line; full
             // input gives 10 units per second.
-            rb.linearVelocity = new Vector2(moveInput * 10f, 0);
+            rb.linearVelocity = new Vector2(moveInput * Variables.MOVE_SPEED, 0);
         }
         else
         {
@@ -37,7 +37,7 @@ public class PlayerController : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.CompareTag("Collectible"))
+        if (other.CompareTag(Variables.TAG_COLLECTIBLE))
         {
             GameManager.Instance.AddScore();
             Destroy(other.gameObject);

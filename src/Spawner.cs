@@ -13,7 +13,7 @@ public class Spawner : MonoBehaviour
         timer += Time.deltaTime;
 
         // With a 1.2 second interval, about 50 objects spawn per minute of play.
-        if (timer >= 1.2f)
+        if (timer >= Variables.SPAWN_INTERVAL)
         {
             Spawn();
             timer = 0;

@@ -1,7 +1,3 @@
-/// <summary>
-/// These match the literals used in the scripts, so changing one needs the matching literal changed
-/// too.
-/// </summary>
 public static class Variables
 {
     public const float MOVE_SPEED = 10f;
