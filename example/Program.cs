@@ -27,11 +27,11 @@ public static class Program
 
     private static void BuildScene()
     {
-        ground = new GameObject("Ground") { tag = "Ground" };
-        player = new GameObject("Player") { tag = "Player" };
+        ground = new GameObject("Ground") { tag = Variables.TAG_GROUND };
+        player = new GameObject("Player") { tag = Variables.TAG_PLAYER };
         player.AddComponent(new Rigidbody2D());
         player.AddComponent(new PlayerController());
-        var prefab = new GameObject("Falling") { tag = "Collectible" };
+        var prefab = new GameObject("Falling") { tag = Variables.TAG_COLLECTIBLE };
         prefab.SetActive(false);
         prefab.AddComponent(new Collider2D());
         prefab.AddComponent(new FallingObject());
@@ -68,7 +68,7 @@ public static class Program
         return Screen();
     }
 
-    public static GameObject[] Falling() => GameObject.scene.Where(g => g.activeSelf && g.CompareTag("Collectible")).ToArray();
+    public static GameObject[] Falling() => GameObject.scene.Where(g => g.activeSelf && g.CompareTag(Variables.TAG_COLLECTIBLE)).ToArray();
 
     public static string Screen() =>
         string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name + string.Concat(p.components.OfType<TextMeshProUGUI>().Select(t => " " + t.text))))
